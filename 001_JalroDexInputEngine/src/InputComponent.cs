@@ -1,0 +1,54 @@
+namespace JalroDex.InputEngine
+{
+	using Microsoft.Xna.Framework;
+	
+	public partial class InputComponent : GameComponent
+	{
+		#region CurrentField
+
+		/// <summary>
+		/// Stays null until the first InputComponent is constructed.
+		/// </summary>
+		public static InputComponent Current
+		{
+			get
+			{
+				return _current;
+			}
+		}
+		
+		#endregion
+	
+		#region Constructor
+
+		public InputComponent(Game game)
+			: base(game)
+		{
+			// Only the first instance becomes Current; later instances leave it unchanged, and
+			// nothing here ever clears it.
+			if (_current == null)
+			{
+				_current = this;
+			}
+			return;
+		}
+		
+		#endregion
+		
+		#region Methods
+
+		public override void Initialize()
+		{
+			base.Initialize();
+			return;
+		}
+
+		public override void Update(GameTime gameTime)
+		{
+			base.Update(gameTime);
+			return;
+		}
+		
+		#endregion
+	}
+}

@@ -1,0 +1,7 @@
+namespace JalroDex.Shared.Helpers {
+	public class Animator {
+		internal class AnimationState {
+
+		}
+	}
+}

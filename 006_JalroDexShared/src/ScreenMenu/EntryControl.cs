@@ -1,0 +1,10 @@
+namespace JalroDex.Shared.ScreenMenu {
+	public enum EntryControl : uint {
+		toggleSwitch,
+		selector,
+		slider,
+		checkBox,
+		radioButton,
+		textBox
+	}
+}

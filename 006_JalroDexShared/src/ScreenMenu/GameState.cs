@@ -1,0 +1,17 @@
+namespace JalroDex.Shared.ScreenMenu {
+	/// <summary>
+	/// Describes the state of the game.
+	/// </summary>
+	/// <remarks>
+	/// <para>Simple implementation of a finite-state machine but still efficient.</para>
+	/// </remarks>
+	public enum GameState {
+		NotStarted = 0,
+		Loading = 1,
+		Playing = 2,
+		Suspending = 3,
+		Suspended = 4,
+		Resuming = 5,
+		Closeing = 6
+	}
+}
