@@ -6,6 +6,8 @@ namespace JalroDex.InputEngine
 	{
 		#region CurrentField
 
+		private static InputComponent _current;
+
 		/// <summary>
 		/// Stays null until the first InputComponent is constructed.
 		/// </summary>

@@ -8,8 +8,6 @@ using JalroDex.Shared;
 using JalroDex.CharacterEngine;
 using Microsoft.Xna.Framework.Graphics;
 using JalroDex.WorldSkyEngine;
-using JalroDex.CharacterEngine.Factory;
-using JalroDex.Main;
 using JalroDex.InputEngine;
 
 #endregion

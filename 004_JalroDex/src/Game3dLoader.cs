@@ -72,10 +72,18 @@ namespace JalroDex
             for (int i = 0; i < 1000000; i++) ;
         }
 
+        /// <summary>
+        /// Takes the world out of the running game: it stays in Game.Components, neither updated
+        /// nor drawn, so Resume goes on where it was.
+        /// </summary>
         internal static void Suspend()
         {
             foreach (IGameComponent gc in gamePlayComponents)
             {
+                if (gc is GameComponent)
+                    (gc as GameComponent).Enabled = false;
+                if (gc is DrawableGameComponent)
+                    (gc as DrawableGameComponent).Visible = false;
             }
 
             for (int i = 0; i < 1000000; i++) ;
@@ -85,6 +93,10 @@ namespace JalroDex
         {
             foreach (IGameComponent gc in gamePlayComponents)
             {
+                if (gc is GameComponent)
+                    (gc as GameComponent).Enabled = true;
+                if (gc is DrawableGameComponent)
+                    (gc as DrawableGameComponent).Visible = true;
             }
 
             for (int i = 0; i < 1000000; i++) ;

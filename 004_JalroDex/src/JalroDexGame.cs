@@ -46,16 +46,16 @@ namespace JalroDex
             #endregion
 
             #region Screen
-            if (ScreenManager.Current == null)
+            if (Screen.ScreenManager.Current == null)
             {
-                new ScreenManager(this);
+                new Screen.ScreenManager(this);
             }
 
-            Components.Add(ScreenManager.Current);
-            ScreenManager.Current.Initialize();
+            Components.Add(Screen.ScreenManager.Current);
+            Screen.ScreenManager.Current.Initialize();
             // Order 99 puts screen update and draw after the gameplay components.
-            ScreenManager.Current.UpdateOrder = 99;
-            ScreenManager.Current.DrawOrder = 99;
+            Screen.ScreenManager.Current.UpdateOrder = 99;
+            Screen.ScreenManager.Current.DrawOrder = 99;
             #endregion
 
             #region Game
@@ -65,7 +65,7 @@ namespace JalroDex
             }
 
             // Adding a component here gives it the next update and draw order, so this sequence
-            // (camera, map, character) is also their run order.
+            // (camera, map, character, sky) is also their run order.
             Game3dLoader.AddGameComponent(Camera.Current);
 
             if (Map.Current == null)
@@ -81,6 +81,13 @@ namespace JalroDex
             }
 
             Game3dLoader.AddGameComponent(Character.Current);
+
+            if (WorldSkyEngine.WorldSkyEngine.Current == null)
+            {
+                new WorldSkyEngine.WorldSkyEngine(this);
+            }
+
+            Game3dLoader.AddGameComponent(WorldSkyEngine.WorldSkyEngine.Current);
 
             // The lens flare is created only on the HiDef profile, and a fresh instance is made on
             // each load.

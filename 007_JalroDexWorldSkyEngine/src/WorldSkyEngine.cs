@@ -32,13 +32,13 @@ namespace JalroDex.WorldSkyEngine
 
         protected override void LoadContent()
         {
-            skydomeModel = Game.Content.Load<Model>(Game.Content.RootDirectory + "/Nature/Skys/sphere");
+            skydomeModel = Game.Content.Load<Model>("Nature/Skys/sphere");
             GetTextureMaterial("skysDay", Vector2.One);
         }
 
         private void GetTextureMaterial(string textureFilename, Vector2 tile)
         {
-            var texture = Game.Content.Load<Texture2D>(Game.Content.RootDirectory + "/Nature/Skys/Day/" + textureFilename);
+            var texture = Game.Content.Load<Texture2D>("Nature/Skys/Day/" + textureFilename);
             this.textureMaterial = new TextureMaterial(texture, tile);        
         }
 

@@ -4,6 +4,7 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using JalroDex.Shared.ScreenMenu;
+using JalroDex.Shared.ScreenMenu.Entities;
 using JalroDex.CharacterEngine;
 using JalroDex.CameraEngine;
 using JalroDex.MapEngine;
@@ -495,7 +496,9 @@ namespace JalroDex.Screen
                             if (keyboardState.IsKeyDown(Keys.Escape) &&
                                 previousCurrentKeyboardState.IsKeyUp(Keys.Escape))
                             {
+                                // No: the popup closes and the suspended game resumes.
                                 Cancel();
+                                RunAction(EntryAction.StartGame);
                             }
                             if (keyboardState.IsKeyDown(Keys.Enter) &&
                                 previousCurrentKeyboardState.IsKeyUp(Keys.Enter))
@@ -581,7 +584,7 @@ namespace JalroDex.Screen
                     // or with Escape, which just pops them.
                     popupsTrace.Push(popupEntry);
                 }
-                else if (entry is ILinkScreenEntry)
+                else if (entry is ILinkScreenEntry && (entry as ILinkScreenEntry).NextScreen != null)
                 {
                     ILinkScreenEntry linkEntry = entry as ILinkScreenEntry;
                     entriesTrace.Push(selectedEntry);
@@ -649,13 +652,15 @@ namespace JalroDex.Screen
                         GameState = GameState.LoadingNewGame;
                     else
                         GameState = GameState.LoadingGame;
-                    // Components are added before Initialize or Resume so the world runs inside
-                    // Game.Components.
-                    Game3dLoader.LoadTo(Game.Components);
+                    // Components are added before Initialize so the world runs inside
+                    // Game.Components. A suspended world is still there, and Resume lets it run
+                    // again, as it does a new one, which an earlier suspend may have left stopped.
                     if (GameState == GameState.LoadingNewGame)
+                    {
+                        Game3dLoader.LoadTo(Game.Components);
                         Game3dLoader.Initialize();
-                    else
-                        Game3dLoader.Resume();
+                    }
+                    Game3dLoader.Resume();
                     // In game the menu is hidden, but Update still runs so Escape can reopen it.
                     Visible = false;
                     GameState = GameState.In3DGame;

@@ -6,6 +6,13 @@ namespace JalroDex.Shared.ScreenMenu {
 		CloseWindow = -1,
 		PlayGame = 0,
 		BackMenu = 1,
-		OpenMenu = 2
+		OpenMenu = 2,
+		UnloadGame = 3,
+		StartGame = PlayGame,
+		BackScreen = BackMenu,
+		Back = BackMenu,
+		BackPopup = CloseWindow,
+		HideMenu = QuitMenu,
+		ApplySuspend = UnloadGame
 	}
 }

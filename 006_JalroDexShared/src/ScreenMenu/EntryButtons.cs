@@ -7,6 +7,11 @@ namespace JalroDex.Shared.ScreenMenu {
 		YesNo = 3,
 		RetryCancel = 4,
 		YesNoCancel = 5,
-		AbortRetryIgnore = 6
+		AbortRetryIgnore = 6,
+		A = OK,
+		AB = OKCancel,
+		ABC = YesNo,
+		ABCw = YesNoCancel,
+		ApplyExit = YesNo
 	}
 }

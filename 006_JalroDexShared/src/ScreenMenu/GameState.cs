@@ -12,6 +12,13 @@ namespace JalroDex.Shared.ScreenMenu {
 		Suspending = 3,
 		Suspended = 4,
 		Resuming = 5,
-		Closeing = 6
+		Closeing = 6,
+		InMenu = NotStarted,
+		LoadingNewGame = Loading,
+		In3DGame = Playing,
+		SuspendingGame = Suspending,
+		InSuspendMenu = Suspended,
+		LoadingGame = Resuming,
+		UnloadingGame = Closeing
 	}
 }
