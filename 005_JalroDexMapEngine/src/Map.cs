@@ -90,8 +90,8 @@ namespace JalroDex.MapEngine
         {
             string name = n;
             // With pX = 2500, x = 5100 gives tile column 2, so the grid covers columns 1 to 3.
-            int nx = Convert.ToInt32(Math.Round((double)(x / Map.pX), 0, MidpointRounding.AwayFromZero));
-            int nz = Convert.ToInt32(Math.Round((double)(z / Map.pZ), 0, MidpointRounding.AwayFromZero));
+            int nx = Convert.ToInt32(Math.Round((double)x / Map.pX, 0, MidpointRounding.AwayFromZero));
+            int nz = Convert.ToInt32(Math.Round((double)z / Map.pZ, 0, MidpointRounding.AwayFromZero));
 
             // Slot index is (x offset + 1) * 3 + (z offset + 1), so slot 4 is the centre tile.
             this.RefreshMap(0, name, nx - 1, nz - 1);
@@ -118,14 +118,15 @@ namespace JalroDex.MapEngine
                     // The displaced tile is kept at the end of the list so it can be reused later
                     // without reloading.
                     this.Maps.Add(this.Maps[m]);
-                    // Caps the list at 20 entries: 9 slots plus up to 11 kept tiles.
+                    // Caps the list at 20 entries: 9 slots plus up to 11 kept tiles. The oldest
+                    // kept tiles, right after the slots, go first.
                     if (this.Maps.Count > 20)
                     {
-                        this.Maps.RemoveRange(19, (this.Maps.Count - 20));
+                        this.Maps.RemoveRange(9, (this.Maps.Count - 20));
                     }
                 }
 
-                // Negative tile coordinates leave the slot as it was.
+                // Negative tile coordinates leave the slot empty.
                 if (x >= 0 && z >= 0)
                 {
                     // This scans the visible slots too, so a tile already shown elsewhere is
@@ -139,6 +140,10 @@ namespace JalroDex.MapEngine
                         }
                     }
                     this.Maps[m] = this.LoadMap(n, x, z);
+                }
+                else
+                {
+                    this.Maps[m] = null;
                 }
             }
         }

@@ -38,8 +38,14 @@ namespace JalroDex.XScreen
 				spriteBatch.End();
 				}
 				DrawMenu(menu);
-				if (confirm)
-					MessageBox(menu.positions[activePosition].confirm);
+				if (confirm) {
+					// The box shows the entry of the open submenu, the one Update confirms.
+					Menu open=menu;
+					foreach (int act in activeMenu.Reverse()) {
+						open=open.positions[act];
+					}
+					MessageBox(open.positions[activePosition].confirm);
+				}
 				// SpriteBatch leaves its own blend, depth and sampler states set; these restore
 				// the usual 3D defaults for components drawn afterwards.
 				GraphicsDevice.BlendState=BlendState.Opaque;

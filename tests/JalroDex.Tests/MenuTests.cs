@@ -4,6 +4,7 @@ using JalroDex.CharacterEngine;
 using JalroDex.MapEngine;
 using JalroDex.Screen;
 using JalroDex.Shared.ScreenMenu;
+using JalroDex.Shared.ScreenMenu.Entities;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
@@ -90,6 +91,27 @@ namespace JalroDex.Tests
             Assert.True(lines.Length > 1);
             Assert.All(lines, line => Assert.True(font.MeasureString(line).X <= maxWidth));
             Assert.Equal(message, string.Join(" ", lines));
+
+            // Too narrow for any two words: a word a line, none repeated or lost.
+            string[] words = message.Split(' ');
+            int narrow = (int)words.Max(word => font.MeasureString(word).X);
+            Assert.Equal(words, message.Wrap(narrow, font).Split('\n'));
+        }
+
+        [Fact]
+        public void EnterOnAPopupThatClosesItselfClosesOnlyThatPopup()
+        {
+            var closing = new PopupEntry("Close?", EntryAction.BackPopup, EntryButtons.OK);
+            game.Popups.Push(closing);
+            game.Press(Keys.Enter);
+            Assert.Empty(game.Popups);
+
+            // Over the exit popup, the exit popup stays open.
+            game.Press(Keys.Down, Keys.Down, Keys.Enter);
+            game.Popups.Push(closing);
+            game.Press(Keys.Enter);
+            Assert.Equal("Are you sure you want to exit?", game.Popups.Single().Message);
+            Assert.Equal(GameState.InMenu, game.Menu.GameState);
         }
 
         [Fact]

@@ -83,6 +83,25 @@ namespace JalroDex.Tests
         }
 
         [Fact]
+        public void SetRegionCentresOnTheNearestTileAndEmptiesSlotsThatLeaveTheMap()
+        {
+            List<Model> slots = GameFixture.Field<List<Model>>(Map.Current, "Maps");
+
+            // 1300 is past the middle of tile 0, so tile 1-1 is the centre and 0-0 the corner.
+            Map.Current.SetRegion("Termisry", 1300, 1300);
+            Assert.True((slots[4].Tag as MapInfo).Equals("Termisry", 1, 1));
+            Assert.True((slots[0].Tag as MapInfo).Equals("Termisry", 0, 0));
+
+            // Back at the origin the corner slot lies at -1 and is drawn empty; refreshing again
+            // keeps no more tiles.
+            Map.Current.SetRegion("Termisry", 0, 0);
+            Assert.Null(slots[0]);
+            int count = slots.Count;
+            Map.Current.SetRegion("Termisry", 0, 0);
+            Assert.Equal(count, slots.Count);
+        }
+
+        [Fact]
         public void MapInfoEqualsByRegionAndPositionOnly()
         {
             var info = new MapInfo("Termisry", new Point(1, 2), new float[4], 50, 2, 2);

@@ -567,10 +567,12 @@ namespace JalroDex.Screen
         {
             if (currentPopup != null)
             {
-                // The action runs before the pop. If the action itself pops or pushes popups, this
-                // Pop then removes a different entry. With BackPopup the stack is popped twice.
-                RunAction(currentPopup.Action);
-                popupsTrace.Pop();
+                // The action runs before the pop. An action that pops the popup itself, as
+                // BackPopup does, leaves it off the top, and then it is not popped again.
+                IPopupScreenEntry popup = currentPopup;
+                RunAction(popup.Action);
+                if (currentPopup == popup)
+                    popupsTrace.Pop();
                 return;
 
             }

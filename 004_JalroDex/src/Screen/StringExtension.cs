@@ -29,8 +29,9 @@ namespace JalroDex.Screen
                     // the word that overflowed.
                     text += last_good + "\n";
                     // The next line starts with the word that overflowed. The space added earlier
-                    // is dropped.
+                    // is dropped. last_good starts again from that word.
                     current = words[i];
+                    last_good = current;
                 }
                 else
                 {
