@@ -13,9 +13,9 @@ namespace JalroDex
         #region fields
 
         /// <summary>
-        /// Width in pixels, kept under this name.
+        /// Width in pixels.
         /// </summary>
-        public int Weight;
+        public int Width;
 
         public int Height;
 
