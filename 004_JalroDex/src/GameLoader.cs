@@ -64,7 +64,7 @@ namespace JalroDex
             GameComponents.Add(Character.Current);
 
             // Update orders start at 1 because input holds 0. Draw orders start at 0.
-            int updtaeOrder = 1;
+            int updateOrder = 1;
             int drawOrder = 0;
 
             foreach (IGameComponent gc in GameComponents)
@@ -72,7 +72,7 @@ namespace JalroDex
                 Game.Components.Add(gc);
                 gc.Initialize();
                 if (gc is GameComponent)
-                    (gc as GameComponent).UpdateOrder = updtaeOrder++;
+                    (gc as GameComponent).UpdateOrder = updateOrder++;
                 if (gc is DrawableGameComponent)
                     (gc as DrawableGameComponent).DrawOrder = drawOrder++;
             }

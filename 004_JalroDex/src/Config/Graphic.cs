@@ -30,7 +30,7 @@ namespace JalroDex.Config
             set;
         }
 
-        public static bool FullScrean
+        public static bool FullScreen
         {
             get;
             set;
