@@ -32,7 +32,6 @@ namespace JalroDex.InputEngine
 			{
 				_current = this;
 			}
-			return;
 		}
 		
 		#endregion
@@ -42,13 +41,11 @@ namespace JalroDex.InputEngine
 		public override void Initialize()
 		{
 			base.Initialize();
-			return;
 		}
 
 		public override void Update(GameTime gameTime)
 		{
 			base.Update(gameTime);
-			return;
 		}
 		
 		#endregion

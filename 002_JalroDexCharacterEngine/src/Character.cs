@@ -122,7 +122,7 @@ namespace JalroDex.CharacterEngine
 			if (Visible)
 			{
 				// The model is loaded in LoadContent, so drawing relies on that having run first.
-				model.DrawOnPosition(Position, Direction, Up, (ICamera)Camera.Current);
+				model.DrawOnPosition(Position, Direction, Up, Camera.Current);
 			}
 			base.Draw(gameTime);
 		}

@@ -21,7 +21,7 @@ namespace JalroDex
         public JalroDexGame()
         {
             Content.RootDirectory = Config.Game.ContentDir;
-            Engine.DeviceManager = new GraphicsDeviceManager((Game)this);
+            Engine.DeviceManager = new GraphicsDeviceManager(this);
             Engine.DeviceManager.ApplyChanges();
 
             GraphicsDevice.Clear(Color.Aqua);

@@ -86,9 +86,8 @@ namespace JalroDex.MapEngine
             #endregion
         }
 
-        public void SetRegion(string n, int x, int z)
+        public void SetRegion(string name, int x, int z)
         {
-            string name = n;
             // With pX = 2500, x = 5100 gives tile column 2, so the grid covers columns 1 to 3.
             int nx = Convert.ToInt32(Math.Round((double)x / Map.pX, 0, MidpointRounding.AwayFromZero));
             int nz = Convert.ToInt32(Math.Round((double)z / Map.pZ, 0, MidpointRounding.AwayFromZero));
@@ -111,7 +110,7 @@ namespace JalroDex.MapEngine
 
         public void RefreshMap(int m, string n, int x, int z)
         {
-            if (Maps[m] == null || !((Maps[m].Tag as MapInfo)).Equals(n, x, z))
+            if (Maps[m] == null || !(Maps[m].Tag as MapInfo).Equals(n, x, z))
             {
                 if (Maps[m] != null)
                 {

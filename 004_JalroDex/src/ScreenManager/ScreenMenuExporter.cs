@@ -72,7 +72,6 @@ namespace JalroDex.ScreenManager
             ScreenEntity mainMenu = new ScreenEntity();
             (mainMenu.Entries as List<IScreenEntry>).Add(new ActionEntry("Play game", EntryAction.PlayGame));
             (mainMenu.Entries as List<IScreenEntry>).Add(new LinkEntry("Options", options));
-            new ScreenEntity("");
             (mainMenu.Entries as List<IScreenEntry>).Add(new PopupEntry("Exit", "Are you sure you want to exit?", EntryAction.ExitGame,
                 EntryButtons.ApplyExit));
             #endregion
