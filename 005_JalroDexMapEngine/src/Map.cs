@@ -108,15 +108,15 @@ namespace JalroDex.MapEngine
 
 
 
-        public void RefreshMap(int m, string n, int x, int z)
+        public void RefreshMap(int slot, string name, int x, int z)
         {
-            if (Maps[m] == null || !(Maps[m].Tag as MapInfo).Equals(n, x, z))
+            if (Maps[slot] == null || !(Maps[slot].Tag as MapInfo).Equals(name, x, z))
             {
-                if (Maps[m] != null)
+                if (Maps[slot] != null)
                 {
                     // The displaced tile is kept at the end of the list so it can be reused later
                     // without reloading.
-                    this.Maps.Add(this.Maps[m]);
+                    this.Maps.Add(this.Maps[slot]);
                     // Caps the list at 20 entries: 9 slots plus up to 11 kept tiles. The oldest
                     // kept tiles, right after the slots, go first.
                     if (this.Maps.Count > 20)
@@ -132,22 +132,22 @@ namespace JalroDex.MapEngine
                     // shared, not reloaded.
                     foreach (Model map in this.Maps)
                     {
-                        if (map != null && (map.Tag as MapInfo).Equals(n, x, z))
+                        if (map != null && (map.Tag as MapInfo).Equals(name, x, z))
                         {
-                            this.Maps[m] = map;
+                            this.Maps[slot] = map;
                             return;
                         }
                     }
-                    this.Maps[m] = this.LoadMap(n, x, z);
+                    this.Maps[slot] = this.LoadMap(name, x, z);
                 }
                 else
                 {
-                    this.Maps[m] = null;
+                    this.Maps[slot] = null;
                 }
             }
         }
 
-        public Model LoadMap(string n, int x, int z)
+        public Model LoadMap(string name, int x, int z)
         {
             if (x >= 0 && z >= 0)
             {
@@ -155,7 +155,7 @@ namespace JalroDex.MapEngine
                 // skipped when drawing and retried on the next refresh.
                 try
                 {
-                    return this.Game.Content.Load<Model>(@".\Maps\" + n + @"\map-" + x + @"-" + z);
+                    return this.Game.Content.Load<Model>(@".\Maps\" + name + @"\map-" + x + @"-" + z);
                 }
                 catch (Exception)
                 {
