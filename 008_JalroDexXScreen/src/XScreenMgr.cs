@@ -34,7 +34,7 @@ namespace JalroDex.XScreen
 						new Rectangle(0,0,
 							GraphicsDevice.Viewport.Width,
 							GraphicsDevice.Viewport.Height),
-						new Color(255, 255, 255)); 
+						Color.White); 
 				spriteBatch.End();
 				}
 				DrawMenu(menu);

@@ -198,7 +198,7 @@ namespace JalroDex.Screen
                 spriteBatch.Draw(
                     menuBackgroundTexture,
                     new Rectangle(0, 0, GraphicsDevice.Viewport.Width, GraphicsDevice.Viewport.Height),
-                        new Color(255, 255, 255)
+                        Color.White
                     );
                 spriteBatch.End();
             }
