@@ -22,9 +22,9 @@ namespace JalroDex.Tests
         static string Shipped(string name)
         {
             DirectoryInfo dir = new DirectoryInfo(AppContext.BaseDirectory);
-            while (!File.Exists(Path.Combine(dir.FullName, "004_JalroDex", "Data", name)))
+            while (!File.Exists(Path.Combine(dir.FullName, "JalroDex", "Data", name)))
                 dir = dir.Parent;
-            return File.ReadAllText(Path.Combine(dir.FullName, "004_JalroDex", "Data", name));
+            return File.ReadAllText(Path.Combine(dir.FullName, "JalroDex", "Data", name));
         }
 
         [Fact]
